@@ -30,8 +30,8 @@ namespace Analizer
                 }else{
                     correction.Init();
                 }
-                Show(setting, args[0]);
-                Show(correction, args[1]);
+                ShowAndSave(setting, args[0]);
+                ShowAndSave(correction, args[1]);
                 setting.Dispose();
                 correction.Dispose();
             }catch(Exception ex){
@@ -53,7 +53,7 @@ namespace Analizer
         //=================================
         // Print every field as "name = value", then save to the XML file
         //---------------------------------
-        private static void Show(object val, string path){
+        private static void ShowAndSave(object val, string path){
             Console.WriteLine("[" + path + "]");
             foreach (var f in val.GetType().GetFields()){
                 Console.WriteLine(f.Name + " = " + f.GetValue(val));
